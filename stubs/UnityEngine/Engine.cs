@@ -145,18 +145,17 @@ namespace UnityEngine
         }
 
         // Calls a method, public or not, with no argument or the one given; prints what it throws.
-        internal static bool Call(Component target, string methodName, object value = null)
+        internal static void Call(Component target, string methodName, object value = null)
         {
             var method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == (value == null ? 0 : 1));
-            if (method == null) return false;
+            if (method == null) return;
             try
             {
                 var result = method.Invoke(method.IsStatic ? null : target, value == null ? null : new[] { value });
                 if (result is IEnumerator routine && target is MonoBehaviour owner) owner.StartCoroutine(routine);
             }
             catch (TargetInvocationException e) { Report(e.InnerException); }
-            return true;
         }
 
         // As Unity's console shows an exception: its type and message, then where it was thrown.
