@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -162,8 +161,4 @@ public class JobTests
         Assert.Null(Find("crack2"));
         Assert.True(Find("crackParticle5").GetComponent<ParticleSystem>().isPlaying);
     }
-
-    public static string[] Lines(string output) =>
-        output.Split('\n', System.StringSplitOptions.RemoveEmptyEntries | System.StringSplitOptions.TrimEntries)
-            .Where(line => !line.StartsWith(">") && !line.StartsWith("level")).ToArray();
 }

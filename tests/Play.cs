@@ -29,8 +29,11 @@ static class Play
     {
         TsAdsManager.FirstTimeFlag = false;
         var lines = new List<string>(Part("scene2: laid")) { "wait 0.1" };
-        if (scene != "scene2") lines.Add("load " + scene);
-        if (scene != "scene2") lines.AddRange(Part(scene + ": laid"));
+        if (scene != "scene2")
+        {
+            lines.Add("load " + scene);
+            lines.AddRange(Part(scene + ": laid"));
+        }
         return Run(lines.ToArray());
     }
 
@@ -40,6 +43,11 @@ static class Play
 
     static IEnumerable<string> Part(string heading) =>
         noodles.SkipWhile(line => !line.StartsWith("# " + heading)).Skip(1).TakeWhile(line => !line.StartsWith("#"));
+
+    // What the game and the stand-ins wrote, without the host's own lines.
+    public static string[] Lines(string output) =>
+        output.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+            .Where(line => !line.StartsWith(">") && !line.StartsWith("level")).ToArray();
 
     public static GameObject Find(string name) => GameObject.Find(name);
 

@@ -47,7 +47,7 @@ public class RuleTests
         var started = Ads("GameGenre=Game3D PSUnityID=");
         Assert.Contains("AdMob interstitial interstitial requested, not child-directed", started);
         Assert.Contains("AdMob banner banner shown at the top", started);
-        Assert.Equal(new[] { "AdMob interstitial interstitial shown" }, JobTests.Lines(Run("call TsAdsManager.ShowUnityAd")));
+        Assert.Equal(new[] { "AdMob interstitial interstitial shown" }, Lines(Run("call TsAdsManager.ShowUnityAd")));
     }
 
     [Fact]
@@ -58,11 +58,11 @@ public class RuleTests
         {
             TsAdsManager.FirstTimeFlag = false;
             Ads("GameAccount=" + account);
-            searches.AddRange(JobTests.Lines(Run("call TsAdsManager.LoadMoreFun")));
+            searches.AddRange(Lines(Run("call TsAdsManager.LoadMoreFun")));
         }
         Assert.Equal(7, new System.Collections.Generic.HashSet<string>(searches).Count);
         GameManager.Instance.b_ExitDialogEnable = true;
-        try { Assert.Empty(JobTests.Lines(Run("call TsAdsManager.RateUs", "call TsAdsManager.LoadMoreFun"))); }
+        try { Assert.Empty(Lines(Run("call TsAdsManager.RateUs", "call TsAdsManager.LoadMoreFun"))); }
         finally { GameManager.Instance.b_ExitDialogEnable = false; }
     }
 
