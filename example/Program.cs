@@ -128,22 +128,12 @@ public static class Host
         return new Color(n[0], n[1], n[2], n[3]);
     }
 
-    // The pointer reaches only an object with a collider that is on the screen.
     static bool Press(string name)
     {
-        var obj = Named(name);
-        var camera = Camera.main ?? throw new ArgumentException("the scene has no camera");
-        var point = camera.WorldToScreenPoint(obj.transform.position);
-        string why = obj.GetComponent<BoxCollider>() == null && obj.GetComponent<Collider2D>() == null ? "it has no collider"
-            : point.x < 0f || point.x > Screen.width || point.y < 0f || point.y > Screen.height ? "it is off the screen" : null;
-        if (why != null)
-        {
-            Debug.Log(name + " cannot be reached: " + why);
-            return false;
-        }
-        Input.mousePosition = point;
-        Engine.Press(obj);
-        return true;
+        if (Camera.main == null) throw new ArgumentException("the scene has no camera");
+        var why = Engine.Press(Named(name));
+        if (why != null) Debug.Log(name + " cannot be reached: " + why);
+        return why == null;
     }
 
     static void Show(string name)

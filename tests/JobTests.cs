@@ -115,7 +115,6 @@ public class JobTests
         Lay("scene2");
         Run("wait 1.5");
         var jug = Find("milkjug");
-        Input.mousePosition = Camera.main.WorldToScreenPoint(jug.transform.position);
         Engine.Press(jug);
         Engine.Frame();
         var scale = jug.transform.localScale.x;

@@ -80,11 +80,17 @@ namespace UnityEngine
         }
 
         // The pointer is pressed on the object (OnMouseDown on the next frame, then OnMouseDrag each frame).
-        public static void Press(GameObject target)
+        // It reaches only an object with a collider that is on the screen: else it says why not.
+        public static string Press(GameObject target)
         {
+            var point = Camera.main.WorldToScreenPoint(target.transform.position);
+            if (!HasCollider(target)) return "it has no collider";
+            if (point.x < 0f || point.x > Screen.width || point.y < 0f || point.y > Screen.height) return "it is off the screen";
+            Input.mousePosition = point;
             pressed = target;
             pressing = true;
             releasing = false;
+            return null;
         }
 
         // The pointer is released (OnMouseUp on the next frame, and OnMouseUpAsButton when it is still on the object).
@@ -111,12 +117,14 @@ namespace UnityEngine
 
         static bool IsUnderPointer(GameObject target)
         {
-            if (target.GetComponent<BoxCollider>() == null && target.GetComponent<Collider2D>() == null) return false;
+            if (!HasCollider(target)) return false;
             var point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             var t = target.transform;
             return Math.Abs(point.x - t.position.x) <= 0.5f * Math.Abs(t.localScale.x)
                 && Math.Abs(point.y - t.position.y) <= 0.5f * Math.Abs(t.localScale.y);
         }
+
+        static bool HasCollider(GameObject target) => target.GetComponent<BoxCollider>() != null || target.GetComponent<Collider2D>() != null;
 
         static void Remove(Object obj)
         {
