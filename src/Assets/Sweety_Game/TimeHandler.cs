@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class TimeHandler : MonoBehaviour
 {
-	public TimeHandler()
-	{
-	}
-
-	
 	private void Start()
 	{
 	}

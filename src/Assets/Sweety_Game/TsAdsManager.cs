@@ -137,8 +137,7 @@ public class TsAdsManager : MonoBehaviour
 
     public void InitializeUnityAds()
     {
-        string gameId = null;
-        gameId = TsAdsManager.AndroidUnityIDLoc;
+        string gameId = TsAdsManager.AndroidUnityIDLoc;
         if (Advertisement.isSupported)
         {
             Advertisement.Initialize(gameId);
@@ -147,8 +146,6 @@ public class TsAdsManager : MonoBehaviour
 
     public static void ShowUnityAd()
     {
-        string playZoneId = null;
-        playZoneId = TsAdsManager.AndroidUnityIDLoc;
         if (Advertisement.IsReady())
         {
             Advertisement.Show();

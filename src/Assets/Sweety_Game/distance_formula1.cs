@@ -17,10 +17,6 @@ public class distance_formula1 : MonoBehaviour
 	public int sort;
 
 	
-	public distance_formula1()
-	{
-	}
-	
 	
 	private void place_sprites(string first_object, string second_object)
 	{
@@ -66,7 +62,7 @@ public class distance_formula1 : MonoBehaviour
 	{
 		this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
 		base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 2400;
-		GameObject.Find(string.Concat(base.gameObject.transform.name, "a")).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.6f);
+		GameObject.Find(base.gameObject.transform.name + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.6f);
 		if (this.ActionDownEvent != null)
 		{
 			this.ActionDownEvent();
@@ -90,10 +86,9 @@ public class distance_formula1 : MonoBehaviour
 	
 	private void OnMouseDrag()
 	{
-		Vector3 vector3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-		Vector3 vector31 = Camera.main.ScreenToWorldPoint(vector3) + this.offset;
-		base.gameObject.transform.position = new Vector3(vector31.x, vector31.y, 0f);
-		this.place_sprites(base.gameObject.transform.name, string.Concat(base.gameObject.transform.name, "a"));
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z)) + this.offset;
+		base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+		this.place_sprites(base.gameObject.transform.name, base.gameObject.transform.name + "a");
 		if (this.ActionMoveEvent != null)
 		{
 			this.ActionMoveEvent();
@@ -104,7 +99,7 @@ public class distance_formula1 : MonoBehaviour
 	private void OnMouseUp()
 	{
 		Cursor.visible = true;
-		GameObject.Find(string.Concat(base.gameObject.transform.name, "a")).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+		GameObject.Find(base.gameObject.transform.name + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		base.gameObject.GetComponent<tk2dSprite>().SortingOrder = this.sort;
 		base.gameObject.transform.position = this.Pos;
 		if (this.ActionUpEvent != null)

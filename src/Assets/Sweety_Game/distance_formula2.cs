@@ -45,23 +45,22 @@ public class distance_formula2 : MonoBehaviour
 	{
 		this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
 		base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 2400;
-		GameObject.Find(string.Concat(base.gameObject.transform.name, "a")).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.6f);
+		GameObject.Find(base.gameObject.transform.name + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.6f);
 		iTween.Pause(base.gameObject);
-		Vector3 outline = GameObject.Find(string.Concat(base.gameObject.transform.name, "a")).transform.position;
+		Vector3 outline = GameObject.Find(base.gameObject.transform.name + "a").transform.position;
 		this.downArrow(outline.x, outline.y);
 	}
 
 	private void OnMouseDrag()
 	{
-		Vector3 vector3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-		Vector3 vector31 = Camera.main.ScreenToWorldPoint(vector3) + this.offset;
-		base.gameObject.transform.position = new Vector3(vector31.x, vector31.y, 0f);
-		this.place_sprites(base.gameObject.transform.name, string.Concat(base.gameObject.transform.name, "a"));
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z)) + this.offset;
+		base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+		this.place_sprites(base.gameObject.transform.name, base.gameObject.transform.name + "a");
 	}
 
 	private void OnMouseUp()
 	{
-		GameObject.Find(string.Concat(base.gameObject.transform.name, "a")).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+		GameObject.Find(base.gameObject.transform.name + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		base.gameObject.GetComponent<tk2dSprite>().SortingOrder = this.sort;
 		base.gameObject.transform.position = this.Pos;
