@@ -125,11 +125,11 @@ public class scene2 : MonoBehaviour {
     }
     public void spoonmove()
     {
-        iTween.MoveTo(GameObject.Find("spoon"), iTween.Hash("x", 2.07f, "y", 0.37f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "p1", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("spoon"), iTween.Hash("x", 2.07f, "y", 0.37f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "flourPart", "oncompleteTarget", this.gameObject, "islocal", true));
 
         Invoke("spoonmovbahir", 3);
     }
-    IEnumerator p1()
+    IEnumerator flourPart()
     {
 
         GameObject.Find("flourpart").GetComponent<ParticleSystem>().Play();
@@ -141,9 +141,9 @@ public class scene2 : MonoBehaviour {
 
     void spoonmovbahir()
     {
-        iTween.MoveTo(GameObject.Find("spoon"), iTween.Hash("x", -5f, "y", 0.37f, "time", 0.07f, "easetype", iTween.EaseType.linear, "oncomplete", "flourrrrrBahir", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("spoon"), iTween.Hash("x", -5f, "y", 0.37f, "time", 0.07f, "easetype", iTween.EaseType.linear, "oncomplete", "flourBahir", "oncompleteTarget", this.gameObject, "islocal", true));
     }
-    void flourrrrrBahir()
+    void flourBahir()
     {
         iTween.MoveTo(GameObject.Find("flourr"), iTween.Hash("x", -8f, "y", -1.05f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "eggbowlMove", "oncompleteTarget", this.gameObject, "islocal", true));
     }
@@ -189,7 +189,7 @@ public class scene2 : MonoBehaviour {
 
 
 
-        iTween.MoveTo(GameObject.Find("egb"), iTween.Hash("x", 1.9f, "y", -1.12f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egggggge", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("egb"), iTween.Hash("x", 1.9f, "y", -1.12f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egg1Bahir", "oncompleteTarget", this.gameObject, "islocal", true));
 
 
 
@@ -199,7 +199,7 @@ public class scene2 : MonoBehaviour {
     }
 
 
-    void egggggge()
+    void egg1Bahir()
     {
         iTween.MoveTo(GameObject.Find("egg1"), iTween.Hash("x", -4.8f, "y", 2.92f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "egg2dec", "oncompleteTarget", this.gameObject, "islocal", true));
 
@@ -221,10 +221,10 @@ public class scene2 : MonoBehaviour {
     }
     public void egg2movereact()
     {
-        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", 4.60f, "y", 2.92f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egg1animplay2", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", 4.60f, "y", 2.92f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egg2animplay", "oncompleteTarget", this.gameObject, "islocal", true));
         Invoke("egbMoveBowl2", 1f);
     }
-    IEnumerator egg1animplay2()
+    IEnumerator egg2animplay()
     {
         GameObject.Find("egg2").GetComponent<tk2dSpriteAnimator>().Play();
         yield return new WaitForSeconds(2f);
@@ -237,7 +237,7 @@ public class scene2 : MonoBehaviour {
 
 
 
-        iTween.MoveTo(GameObject.Find("egb"), iTween.Hash("x", 1.9f, "y", -1.04f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egggggge2", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("egb"), iTween.Hash("x", 1.9f, "y", -1.04f, "time", 0.01f, "easetype", iTween.EaseType.linear, "oncomplete", "egg2Bahir", "oncompleteTarget", this.gameObject, "islocal", true));
 
 
 
@@ -248,19 +248,19 @@ public class scene2 : MonoBehaviour {
 
 
 
-    void egggggge2()
+    void egg2Bahir()
     {
-        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", -4.8f, "y", 2.92f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "eggbowlbahir4", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", -4.8f, "y", 2.92f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "egg2BahirAgain", "oncompleteTarget", this.gameObject, "islocal", true));
 
 
     }
 
-    void eggbowlbahir4()
+    void egg2BahirAgain()
     {
-        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", -4.8f, "y", 2.92f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "eggbqqowlbahir4", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", -4.8f, "y", 2.92f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "eggbowlBahir", "oncompleteTarget", this.gameObject, "islocal", true));
     }
 
-    void eggbqqowlbahir4()
+    void eggbowlBahir()
     {
         iTween.MoveTo(GameObject.Find("eggbowl"), iTween.Hash("x", -9f, "y", -1.94f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "milkjug", "oncompleteTarget", this.gameObject, "islocal", true));
     }
@@ -275,12 +275,12 @@ public class scene2 : MonoBehaviour {
         iTween.ScaleTo(GameObject.Find("milkjug"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
     }
 
-    public void milkjugiNReact()
+    public void milkjugInReact()
     {
-        iTween.MoveTo(GameObject.Find("milkjug"), iTween.Hash("x", 0.26f, "y", 1.26f, "time", 0.01f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "mror", "oncompleteTarget", this.gameObject, "islocal", true));
+        iTween.MoveTo(GameObject.Find("milkjug"), iTween.Hash("x", 0.26f, "y", 1.26f, "time", 0.01f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "milkjugRotate", "oncompleteTarget", this.gameObject, "islocal", true));
     }
 
-    void mror()
+    void milkjugRotate()
     {
         iTween.RotateTo(GameObject.Find("milkjug"), iTween.Hash("z", -94f, "time", 0.8f, "easetype", iTween.EaseType.linear, "oncomplete", "milkPart", "oncompleteTarget", this.gameObject));
 
@@ -309,14 +309,14 @@ public class scene2 : MonoBehaviour {
     void mixernechy()
     {
 
-        iTween.MoveTo(GameObject.Find("mixer"), iTween.Hash("x", 1.79f, "y", 0.88f, "time", 2f, "easetype", iTween.EaseType.linear, "oncomplete", "anm", "oncompleteTarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("mixer"), iTween.Hash("x", 1.79f, "y", 0.88f, "time", 2f, "easetype", iTween.EaseType.linear, "oncomplete", "mixerAnim", "oncompleteTarget", this.gameObject));
         GameObject.Find("mixer").GetComponent<tk2dSprite>().SortingOrder = 300;
         GameObject.Find("fff").GetComponent<tk2dSprite>().SortingOrder = 310;
 
 
     }
 
-    IEnumerator anm()
+    IEnumerator mixerAnim()
     {
         GameObject.Find("mixer").GetComponent<tk2dSpriteAnimator>().Play();
         iTween.MoveTo(GameObject.Find("llyr"), iTween.Hash("x", 2.11f, "y", -0.87f, "time", 3.8f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompleteTarget", this.gameObject));
@@ -357,19 +357,19 @@ public class scene2 : MonoBehaviour {
 
     }
 
-    public void bowl22222()
+    public void bowl1InReact()
     {
         iTween.MoveTo(GameObject.Find("bowl1"), iTween.Hash("x", 2.48f, "y", -0.016f, "time", 0.1f, "easetype", iTween.EaseType.linear, "oncomplete", "bowl1rotate", "oncompleteTarget", this.gameObject));
       
     }
     void bowl1rotate()
     {
-        iTween.RotateTo(GameObject.Find("bowl1"), iTween.Hash("z", -39f, "speed", 28f, "easetype", iTween.EaseType.linear, "oncomplete", "animation4", "oncompleteTarget", this.gameObject));
+        iTween.RotateTo(GameObject.Find("bowl1"), iTween.Hash("z", -39f, "speed", 28f, "easetype", iTween.EaseType.linear, "oncomplete", "pourPart", "oncompleteTarget", this.gameObject));
 
 
     }
 
-    IEnumerator animation4()
+    IEnumerator pourPart()
     {
 
         GameObject.Find("paa").GetComponent<ParticleSystem>().Play();
@@ -382,10 +382,10 @@ public class scene2 : MonoBehaviour {
     }
     void bowl1bahir()
     {
-        iTween.MoveTo(GameObject.Find("bowl1"), iTween.Hash("x", -10f, "y", -0.016f, "time", 0.1f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "nextt", "oncompleteTarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("bowl1"), iTween.Hash("x", -10f, "y", -0.016f, "time", 0.1f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "nextla", "oncompleteTarget", this.gameObject));
     }
 
-    void nextt()
+    void nextla()
     {
         iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.9f, "y", -2.0f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic, "islocal", true, "oncomplete", "laststep", "oncompleteTarget", this.gameObject));
     }

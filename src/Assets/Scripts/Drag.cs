@@ -165,7 +165,7 @@ public class Drag : MonoBehaviour
 							iTween.Stop(GameObject.Find("milkjug"));
 							print ("ranch2 in the drag");
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
-							GameObject.Find("scene2").GetComponent<scene2>().milkjugiNReact();
+							GameObject.Find("scene2").GetComponent<scene2>().milkjugInReact();
 						}
 					}
 				}
@@ -187,7 +187,7 @@ public class Drag : MonoBehaviour
 							print ("ranch2 in the drag");
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
                             GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
-							GameObject.Find("scene2").GetComponent<scene2>().bowl22222();
+							GameObject.Find("scene2").GetComponent<scene2>().bowl1InReact();
 						}
 					}
 				}
