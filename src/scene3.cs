@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 
 public class scene3 : MonoBehaviour {
-	int counterr;
+	int noodleRuns;
 
 	// Use this for initialization
 	void Start () {
@@ -22,18 +22,18 @@ public class scene3 : MonoBehaviour {
 	}
 
 
-	public void bowl22222a () {
+	public void bowl2InReact () {
 		
 
-		iTween.MoveTo(GameObject.Find("bowl2"),iTween.Hash("x",-0.71f,"y", -0.4f, "time",0.01f,"easetype",iTween.EaseType.linear, "oncomplete","bowl1rotate","oncompleteTarget",gameObject));
+		iTween.MoveTo(GameObject.Find("bowl2"),iTween.Hash("x",-0.71f,"y", -0.4f, "time",0.01f,"easetype",iTween.EaseType.linear, "oncomplete","bowl2rotate","oncompleteTarget",gameObject));
 	}
 
-	void bowl1rotate(){
-		iTween.RotateTo(GameObject.Find("bowl2"),iTween.Hash("z",-36f,"speed", 28f,"easetype",iTween.EaseType.linear, "oncomplete","animation4","oncompleteTarget",gameObject));
+	void bowl2rotate(){
+		iTween.RotateTo(GameObject.Find("bowl2"),iTween.Hash("z",-36f,"speed", 28f,"easetype",iTween.EaseType.linear, "oncomplete","pourPart","oncompleteTarget",gameObject));
 
 	}
 
-	IEnumerator animation4(){
+	IEnumerator pourPart(){
 		GameObject.Find ("paa").GetComponent<ParticleSystem> ().Play ();
 
 	
@@ -43,20 +43,20 @@ public class scene3 : MonoBehaviour {
 
 		yield return new WaitForSeconds (2);
 		GameObject.Find ("paa").GetComponent<ParticleSystem> ().Stop();
-		Invoke ("bowl1bahir", 0.1f);
+		Invoke ("bowl2bahir", 0.1f);
 	}
 
-	void bowl1bahir(){
-		iTween.MoveTo (GameObject.Find ("bowl2"),iTween.Hash("x",-10f, "y", -0.016f, "time",0.1f,"easetype",iTween.EaseType.linear,"islocal",true, "oncomplete","movet","oncompleteTarget",gameObject));
+	void bowl2bahir(){
+		iTween.MoveTo (GameObject.Find ("bowl2"),iTween.Hash("x",-10f, "y", -0.016f, "time",0.1f,"easetype",iTween.EaseType.linear,"islocal",true, "oncomplete","llyr2Move","oncompleteTarget",gameObject));
 	}
-	void movet(){
+	void llyr2Move(){
 		iTween.MoveTo (GameObject.Find ("llyr2"), iTween.Hash ("x", 6.81f, "y", -1.7f, "time", 0.7f, "easetype", iTween.EaseType.linear, "islocal", true));
 		iTween.ScaleTo (GameObject.Find ("llyr2"), iTween.Hash ("x", 0f, "y", 0f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "cameramove", "oncompleteTarget", gameObject));
 	}
 	void cameramove(){
-		iTween.MoveTo (GameObject.Find ("tk2dCamera"), iTween.Hash ("x", 9.22f, "y", 0f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true,"oncomplete","arr","oncompleteTarget",gameObject));
+		iTween.MoveTo (GameObject.Find ("tk2dCamera"), iTween.Hash ("x", 9.22f, "y", 0f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true,"oncomplete","redEnable","oncompleteTarget",gameObject));
 	}
-	void arr(){
+	void redEnable(){
 		downArrow1 (5.57f, -2.62f);
 		GameObject.Find ("red").GetComponent<tk2dButton> ().enabled = true;
 	}
@@ -84,7 +84,7 @@ public class scene3 : MonoBehaviour {
 	void holder(){
 
 
-		if (counterr == 0) {
+		if (noodleRuns == 0) {
 			GameObject.Find ("holder").GetComponent<tk2dButton> ().enabled = false;
 
 			GameObject.Find ("holder").GetComponent<tk2dSprite> ().SetSprite ("hon");
@@ -94,10 +94,10 @@ public class scene3 : MonoBehaviour {
 			iTween.RotateTo(GameObject.Find("g3"), iTween.Hash("z", -810f, "speed", 300f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
 
 			GameObject.Find ("noodles").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1f);
-			StartCoroutine(holder111());
+			StartCoroutine(noodlesRun());
 		}
 
-		if (counterr == 1) {
+		if (noodleRuns == 1) {
 			GameObject.Find ("holder").GetComponent<tk2dButton> ().enabled = false;
 
 			GameObject.Find ("holder").GetComponent<tk2dSprite> ().SetSprite ("hoff");
@@ -111,13 +111,13 @@ public class scene3 : MonoBehaviour {
 		}
 	}
 
-	IEnumerator holder111(){
+	IEnumerator noodlesRun(){
 		GameObject.Find ("noodles").GetComponent<tk2dSpriteAnimator> ().Play ();
 		yield return new WaitForSeconds (5);
 		GameObject.Find ("noodles").GetComponent<tk2dSpriteAnimator> ().Stop ();
 		GameObject.Find ("holder").GetComponent<tk2dButton> ().enabled = true;
 		downArrow1 (7.5f, -2.5f);
-		counterr++;
+		noodleRuns++;
 	}
 
 	public void downArrow(float pX, float pY){
@@ -167,7 +167,7 @@ public class scene3 : MonoBehaviour {
 
 	}
 
-	public void nood2es1pve(){
+	public void noodles2pve(){
 		iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",22f, "y", 0.5f, "time",1f,"easetype",iTween.EaseType.easeOutElastic,"islocal",true, "oncomplete","laststep","oncompleteTarget",gameObject));
 	}
 

@@ -208,7 +208,7 @@ public class Drag : MonoBehaviour
 							iTween.Stop(GameObject.Find("bowl2"));
 							print ("ranch2 in the drag");
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
-							GameObject.Find("scene3").GetComponent<scene3>().bowl22222a();
+							GameObject.Find("scene3").GetComponent<scene3>().bowl2InReact();
 						}
 					}
 				}

@@ -35,7 +35,7 @@ public class distance_formula1 : MonoBehaviour
 			}
 			if (GameManager.Instance.t2 == 2)
 			{
-				GameObject.Find("scene3").GetComponent<scene3>().nood2es1pve();
+				GameObject.Find("scene3").GetComponent<scene3>().noodles2pve();
 				GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
             }
