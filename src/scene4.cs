@@ -61,27 +61,27 @@ public class scene4 : MonoBehaviour {
 
 	void pack1Move(){
 		iTween.MoveTo(GameObject.Find("pack1"),iTween.Hash("x",13f, "y", -1.13f, "time",5f,"easetype",iTween.EaseType.linear, "oncomplete","","oncompleteTarget",gameObject));
-		Invoke ("ndl2Movee", 2);
+		Invoke ("ndl2Move", 2);
 	}
 
-	void ndl2Movee(){
-		iTween.MoveTo(GameObject.Find("ndl2"),iTween.Hash("x",6.81f, "y", -1.64f, "time",5.2f,"easetype",iTween.EaseType.linear, "oncomplete","pack1Move2","oncompleteTarget",gameObject));
+	void ndl2Move(){
+		iTween.MoveTo(GameObject.Find("ndl2"),iTween.Hash("x",6.81f, "y", -1.64f, "time",5.2f,"easetype",iTween.EaseType.linear, "oncomplete","pack2Move","oncompleteTarget",gameObject));
 		iTween.RotateTo(GameObject.Find("sui"),iTween.Hash("z", 129f, "speed", 25f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none, "oncomplete","","oncompleteTarget",gameObject));
 	}
 
-	void pack1Move2(){
+	void pack2Move(){
 		iTween.MoveTo(GameObject.Find("pack2"),iTween.Hash("x",11f, "y", -1.13f, "time",5f,"easetype",iTween.EaseType.linear, "oncomplete","","oncompleteTarget",gameObject));
 		Invoke ("ndl3Move", 2);
 		iTween.RotateTo(GameObject.Find("sui"),iTween.Hash("z", 0f, "speed", 30f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none, "oncomplete","","oncompleteTarget",gameObject));
 	}
 
 	void ndl3Move(){
-		iTween.MoveTo(GameObject.Find("ndl3"),iTween.Hash("x",6.81f, "y", -1.64f, "time",5.2f,"easetype",iTween.EaseType.linear, "oncomplete","pack1Move3","oncompleteTarget",gameObject));
+		iTween.MoveTo(GameObject.Find("ndl3"),iTween.Hash("x",6.81f, "y", -1.64f, "time",5.2f,"easetype",iTween.EaseType.linear, "oncomplete","pack3Move","oncompleteTarget",gameObject));
 		iTween.RotateTo(GameObject.Find("sui"),iTween.Hash("z", 129f, "speed", 25f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none, "oncomplete","","oncompleteTarget",gameObject));
 
 	}
 
-	void pack1Move3(){
+	void pack3Move(){
 		iTween.MoveTo(GameObject.Find("pack3"),iTween.Hash("x",9f, "y", -1.13f, "time",5f,"easetype",iTween.EaseType.linear, "oncomplete","","oncompleteTarget",gameObject));
 		iTween.RotateTo(GameObject.Find("sui"),iTween.Hash("z", 0, "speed", 25f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none, "oncomplete","","oncompleteTarget",gameObject));
 		Invoke("camera8Move",3.5f);

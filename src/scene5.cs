@@ -92,10 +92,10 @@ public class scene5 : MonoBehaviour {
 	}
 
 	void movefurther(){
-		iTween.MoveTo(GameObject.Find("box"),iTween.Hash("x",  7.84f, "y", 0f, "time",3f,"easetype",iTween.EaseType.linear, "isLocal", true,"oncomplete","nood2es1pve","oncompleteTarget",gameObject));
+		iTween.MoveTo(GameObject.Find("box"),iTween.Hash("x",  7.84f, "y", 0f, "time",3f,"easetype",iTween.EaseType.linear, "isLocal", true,"oncomplete","nextla","oncompleteTarget",gameObject));
 
 	}
-	public void nood2es1pve(){
+	public void nextla(){
 		iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",4f, "y", -2.13f, "time",1f,"easetype",iTween.EaseType.easeOutElastic,"isLocal",true, "oncomplete","laststep","oncompleteTarget",gameObject));
 	}
 
