@@ -60,10 +60,10 @@ public  class GameManager
 	public bool isCarrotEnabled=false;
 	public GameObject HandObject;
 
-	public int d=0;
+	public int cheesesPlaced=0;
 
-		public   int t2=0;
-			public int t4=0;
+		public   int noodlesPlaced=0;
+			public int packsPlaced=0;
 	public bool egg1=false;
 		public bool egg2=false;
 		public bool egg3=false;

@@ -26,18 +26,18 @@ public class distance_formula : MonoBehaviour
 			GameObject.Find(second_object).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 			base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 0;
 			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-			GameManager.Instance.d++;
-			if (GameManager.Instance.d == 1)
+			GameManager.Instance.cheesesPlaced++;
+			if (GameManager.Instance.cheesesPlaced == 1)
 			{
 				GameObject.Find("scene2").GetComponent<scene2>().cheese1P();
 				GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if (GameManager.Instance.d == 2)
+			if (GameManager.Instance.cheesesPlaced == 2)
 			{
 				GameObject.Find("scene2").GetComponent<scene2>().cheese2P();
 				GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if (GameManager.Instance.d == 3)
+			if (GameManager.Instance.cheesesPlaced == 3)
 			{
 				GameObject.Find("scene2").GetComponent<scene2>().bottleBahir();
 				GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);

@@ -27,13 +27,13 @@ public class distance_formula1 : MonoBehaviour
 			GameObject.Find(second_object).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 			base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 0;
 			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-			GameManager.Instance.t2++;
-			if (GameManager.Instance.t2 == 1)
+			GameManager.Instance.noodlesPlaced++;
+			if (GameManager.Instance.noodlesPlaced == 1)
 			{
 				GameObject.Find("scene3").GetComponent<scene3>().noodles1pve();
 				GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if (GameManager.Instance.t2 == 2)
+			if (GameManager.Instance.noodlesPlaced == 2)
 			{
 				GameObject.Find("scene3").GetComponent<scene3>().noodles2pve();
 				GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);

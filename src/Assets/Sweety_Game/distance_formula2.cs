@@ -19,16 +19,16 @@ public class distance_formula2 : MonoBehaviour
 			GameObject.Find(first_object).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			GameObject.Find(second_object).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-			GameManager.Instance.t4++;
-			if (GameManager.Instance.t4 == 1)
+			GameManager.Instance.packsPlaced++;
+			if (GameManager.Instance.packsPlaced == 1)
 			{
 				GameObject.Find("scene5").GetComponent<scene5>().pack2Move();
 			}
-			if (GameManager.Instance.t4 == 2)
+			if (GameManager.Instance.packsPlaced == 2)
 			{
 				GameObject.Find("scene5").GetComponent<scene5>().pack3Move();
 			}
-			if (GameManager.Instance.t4 == 3)
+			if (GameManager.Instance.packsPlaced == 3)
 			{
 				GameObject.Find("scene5").GetComponent<scene5>().BoxChange();
 			}
