@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// One test a job of the game, each through the scenes as the host example lays them.
-public class JobTests
+// One test for each thing the game does, each through the scenes as the host example lays them.
+public class GameTests
 {
     [Fact]
     public void Scene2MilkIsPouredMixedAndTheBatterGoesToTheMachine()
